@@ -33,8 +33,9 @@ public class G05GameManager : MonoBehaviour {
 	void Update () {
 		// A ball falling below y -1 counts as a goal and is put back at the start.
 		if(ball.transform.position.y < -1) {
-			// reset the ball position, push it in a random direction
+			// reset the ball position and stop it, push it in a random direction
 			ball.transform.position = new Vector3(ballStartPos.x, ballStartPos.y, ballStartPos.z);
+			ball.rigidbody.velocity = new Vector3(0, 0, 0);
 			// Small random sideways force with a slight upward push so successive rounds vary.
 			ball.rigidbody.AddForce(Random.Range(-1f,1f), .5f, Random.Range(-1f,1f));
 			// count a goal score

@@ -99,6 +99,9 @@ public class GamesTests {
 		Assert.Contains("label: 1 goals scored", screen);
 		Assert.Contains("label: 100 goals/min", screen);
 		Assert.Contains("label: [R] to restart", screen);
+		// the ball comes back at rest, so the next goal takes as long as the first
+		host.Run("frames 30");
+		Assert.Contains("label: 2 goals scored", host.Run("show"));
 
 		host.Run("axis Horizontal 1");
 		host.Run("frames 50");
