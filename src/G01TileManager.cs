@@ -58,11 +58,11 @@ public class G01TileManager : MonoBehaviour {
 			mTileGrid.Add( new ArrayList() );
 			// Centres the grid on the origin. With tilesHigh 8, scale 1 and border 0.1, row 0 sits
 			// at (0 - 4 + 0.5) * 1.2 = -4.2.
-			float yPos = (curRow - (tilesHigh/2) + 0.5f) * (float)(tileTemplate.transform.localScale.y + tileSpaceBorder * 2);
+			float yPos = (curRow - (tilesHigh/2) + 0.5f) * (tileTemplate.transform.localScale.y + tileSpaceBorder * 2);
 			for(int curCol = 0; curCol < tilesWide; curCol++) {
 				// Integer division in tilesWide/2 means an odd width is not centred exactly; 7
 				// wide gives columns from -2.5 to 3.5 steps.
-				float xPos = (curCol  - (tilesWide/2) + 0.5f) * (float)(tileTemplate.transform.localScale.x + tileSpaceBorder * 2);
+				float xPos = (curCol  - (tilesWide/2) + 0.5f) * (tileTemplate.transform.localScale.x + tileSpaceBorder * 2);
 				GameObject newTile = Instantiate(tileTemplate, new Vector3(xPos, yPos, 0), tileTemplate.transform.rotation) as GameObject;
 				G01TileBehaviour tileScript = newTile.GetComponent<G01TileBehaviour>();
 				// The indices must match the ArrayList position, since TriggerAdjacentFlips looks

@@ -18,11 +18,11 @@ public class G02ShipBehaviour : MonoBehaviour {
 	
 		// The vertical axis drives X and the horizontal axis drives Y, so input is rotated
 		// relative to the keys.
-		float shipSpeedX = (float)(Input.GetAxis("Vertical") * shipSpeedMod);
+		float shipSpeedX = Input.GetAxis("Vertical") * shipSpeedMod;
 		// Clamps the speed into [-maxSpeedX, maxSpeedX] keeping its sign.
 		float limitedSpeedX = shipSpeedX < 0 ? Mathf.Max(shipSpeedX, -maxSpeedX) : Mathf.Min(shipSpeedX, maxSpeedX);
 		
-		float shipSpeedY = (float)(-Input.GetAxis("Horizontal") * shipSpeedMod);
+		float shipSpeedY = -Input.GetAxis("Horizontal") * shipSpeedMod;
 		float limitedSpeedY = shipSpeedY < 0 ? Mathf.Max(shipSpeedY, -maxSpeedY) : Mathf.Min(shipSpeedY, maxSpeedY);
 		
 		// multiply by deltaTime to give smooth movement
