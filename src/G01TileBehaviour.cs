@@ -15,7 +15,7 @@ public class G01TileBehaviour : MonoBehaviour {
 	private G01TileManager tileManagerScript;
 
 	// flip animation
-	private int mFlippingTile = 0;
+	private int mFlipsPending = 0;
 	private float mAngleFlipped = 0f;
 
 	// Use this for initialization
@@ -29,7 +29,7 @@ public class G01TileBehaviour : MonoBehaviour {
 	void Update () {
 
 		// handle animation
-		if(mFlippingTile > 0) {
+		if(mFlipsPending > 0) {
 			// find out what the amount to move this frame is
 			float angleToFlip = Time.deltaTime * 200;
 			// flip the appropriate amount
@@ -42,7 +42,7 @@ public class G01TileBehaviour : MonoBehaviour {
 				// Rotates back by the overshoot so each flip lands on exactly 180 degrees, then
 				// starts the next queued flip from zero.
 				transform.Rotate(180 - mAngleFlipped, 0, 0);
-				mFlippingTile--;
+				mFlipsPending--;
 				mAngleFlipped = 0;
 			}
 		}
@@ -61,7 +61,7 @@ public class G01TileBehaviour : MonoBehaviour {
 	// public method to flip the tiles, for flipping adjacent tiles
 	public void FlipTile() {
 		// add one to the flip to trigger animation
-		mFlippingTile++;
+		mFlipsPending++;
 		// flip the switch so it stays flipped
 		isOn = !isOn;
 	}
